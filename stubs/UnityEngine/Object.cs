@@ -41,6 +41,7 @@ namespace UnityEngine
                 foreach (Component component in gameObject.components)
                 {
                     component.destroyed = true;
+                    Simulation.components.Remove(component);
                 }
                 Simulation.objects.Remove(gameObject);
             }
@@ -150,7 +151,6 @@ namespace UnityEngine
         internal void Attach(Component component)
         {
             component.gameObject = this;
-            component.destroyed = false;
             if (component is Transform newTransform)
             {
                 components.Remove(transform);

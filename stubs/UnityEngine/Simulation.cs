@@ -67,7 +67,6 @@ namespace UnityEngine
         public static void Clear()
         {
             objects.ToList().ForEach(Object.Destroy);
-            components.Clear();
             coroutines.Clear();
             keyDown = null;
             QuitAsked = false;
