@@ -25,6 +25,7 @@ public static class Scenes
             text.gameObject.AddComponent<TextSelectionController>().colorAfterSelection = new Color(1, 0.8f, 0, 1);
         }
         Make<Button>("Btn_StartLevel", selection);
+        selection.SetActive(false);
 
         CanvasAlphaLerp credits = Make<CanvasAlphaLerp>("Credits");
         credits.groupToManipulate = credits.gameObject.AddComponent<CanvasGroup>();

@@ -10,6 +10,7 @@ public class CanvasAlphaLerp : MonoBehaviour
 
     public void MakeVisible()
     {
+        groupToManipulate.interactable = true;
         StartCoroutine(MMFade.FadeCanvasGroup(groupToManipulate, fadeDuration, 1f));
     }
 

@@ -9,7 +9,7 @@ public class CanvasFadingController : MonoBehaviour
     public bool isVisible;
     public float timeForDisablingGameObject;
 
-    private void Start()
+    private void Awake()
     {
         canvas = GetComponent<CanvasGroup>();
     }

@@ -39,6 +39,9 @@ public class GameTests : MMEventListener<IcecreamsSmallEvent>
         Scenes.PressEscape();
         Assert.False(menu.creditMenu.activeSelf);
         Assert.False(Simulation.QuitAsked);
+        menu.creditMenu.SetActive(true);
+        menu.creditMenu.GetComponent<CanvasAlphaLerp>().MakeVisible();
+        Assert.True(menu.creditMenu.GetComponent<CanvasGroup>().interactable);
 
         menu.ShowCharacterSelectionMenu();
         Text label = GameObject.Find("LowerLeftText").GetComponent<Text>();

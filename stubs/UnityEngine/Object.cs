@@ -113,6 +113,10 @@ namespace UnityEngine
         {
             active = value;
             Simulation.StopInactiveCoroutines();
+            if (value)
+            {
+                Simulation.Awaken();
+            }
         }
 
         public T AddComponent<T>() where T : Component, new()

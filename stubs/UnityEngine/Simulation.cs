@@ -96,15 +96,20 @@ namespace UnityEngine
             }
         }
 
-        private static void RunFrame()
+        internal static void Awaken()
         {
-            frame++;
-            List<MonoBehaviour> behaviours = components.OfType<MonoBehaviour>().ToList();
-            foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.awoken && Live(b, false)))
+            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList().Where(b => !b.awoken && Live(b, false)))
             {
                 behaviour.awoken = true;
                 Call(behaviour, "Awake");
             }
+        }
+
+        private static void RunFrame()
+        {
+            frame++;
+            Awaken();
+            List<MonoBehaviour> behaviours = components.OfType<MonoBehaviour>().ToList();
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started && Live(b, true)))
             {
                 behaviour.started = true;
