@@ -23,7 +23,7 @@ public class KnockBacker : MonoBehaviour
         // A vertical impulse applies only when the player is at or below y = -15.
         if (playerRb.transform.position.y > -15f) thrustY = 0;
 
-        playerRb.AddForce(new Vector2(1f * thrustX * mult, 1f * thrustY), ForceMode2D.Impulse);
+        playerRb.AddForce(new Vector2(thrustX * mult, thrustY), ForceMode2D.Impulse);
         StartCoroutine(DeForceAfterSec(secondsTillTurnOffForce));
     }
 
