@@ -4,7 +4,7 @@ using UnityEngine;
 public class DialogLoaderBoss : MonoBehaviour
 {
     private string[] Dialogue;
-    private DialogueZone original;
+    private DialogueZone dialogueZone;
     private CharacterSelectionController selection;
     // Use this for initialization
     void Start()
@@ -17,11 +17,11 @@ public class DialogLoaderBoss : MonoBehaviour
         switch (selection.chosenCharacterType)
         {
             case CharacterType.Boy:
-                Dialogue[0] = $"Тебе не одолеть меня, Семыч!";
+                Dialogue[0] = "Тебе не одолеть меня, Семыч!";
                 break;
 
             case CharacterType.Girl:
-                Dialogue[0] = $"Тебе не одолеть меня, Ладушка!";
+                Dialogue[0] = "Тебе не одолеть меня, Ладушка!";
                 break;
 
             default:
@@ -29,9 +29,9 @@ public class DialogLoaderBoss : MonoBehaviour
                 break;
         }
 
-        Dialogue[0] = Dialogue[0] + $"\nСамое вкусное мороженное Снежландии будет моим!";
+        Dialogue[0] = Dialogue[0] + "\nСамое вкусное мороженное Снежландии будет моим!";
         // Replaces the DialogueZone's dialogue; that component must be on this same object.
-        original = gameObject.GetComponent<DialogueZone>();
-        original.Dialogue = Dialogue;
+        dialogueZone = gameObject.GetComponent<DialogueZone>();
+        dialogueZone.Dialogue = Dialogue;
     }
 }
