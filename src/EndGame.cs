@@ -13,7 +13,7 @@ public class EndGame : MonoBehaviour
     {
         ls = new LevelSelector();
         fadingGroup = GameObject.Find("FadeCanvas").GetComponent<CanvasGroup>();
-        this.StartCoroutine(FadeOut());
+        StartCoroutine(FadeOut());
     }
 
     public IEnumerator FadeOut()
