@@ -25,11 +25,11 @@ public class CharactersPreloader : MonoBehaviour
     /// <summary>
     /// Checks out for the chosen character type in the menu and changes player prefad to appropriate one.
     /// </summary>
-    public Character[] SetupCharacters(Character[] arg)
+    public Character[] SetupCharacters(Character[] prefabs)
     {
-        // The result is arg grown by one slot with the chosen hero's prefab last; a null arg gives
-        // a one-element array.
-        PlayerPrefabs = arg;
+        // The result is prefabs grown by one slot with the chosen hero's prefab last; a null prefabs
+        // gives a one-element array.
+        PlayerPrefabs = prefabs;
         ExtendDamnArrayByOne();
 
         // Needs CharacterSelectionController.Instance to exist; any type other than Boy or Girl
