@@ -25,10 +25,10 @@ public class ComicsController : MonoBehaviour
         }
     }
 
-    void EnableItems(GameObject[] mass)
+    void EnableItems(GameObject[] items)
     {
         // Only activates; the other hero's objects stay as the scene left them.
-        foreach (GameObject g in mass)
+        foreach (GameObject g in items)
         {
             g.SetActive(true);
         }
